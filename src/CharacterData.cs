@@ -124,3 +124,114 @@ public class Fighter: BaseHero
 
     
 }
+
+public class Wizard: BaseHero
+{
+    public Wizard() {
+        this.start_cost = .0012f;
+        this.cost_per_level = .00024f;
+        this.base_gold_per_level = .00114f;
+        this.gold_per_level = .000108f;
+        this.time_to_run = 4f;
+
+        string[] EquipmentWeapon = {"Iron Sword","Silver Sword","Gold Sword","Diamond Sword"};
+        string[] EquipmentArmor = {"Iron Sword","Iron Armor","Silver Armor","Mithril Armor"};
+        string[] EquipmentAccessory = {"Iron Sword","Iron Shield","Silver Shield","Mithril Shield"};
+        string[] EquipmentMount = {"Iron Sword","Donkey","Horse","War Horse"};
+
+        this.Equipment = new Hashtable();
+        this.Equipment.Add("Weapon", EquipmentWeapon);
+        this.Equipment.Add("Armor", EquipmentArmor);
+        this.Equipment.Add("Accessory", EquipmentAccessory);
+        this.Equipment.Add("Mount", EquipmentMount);
+
+        // Names are loaded from Resources under "items/" by GetEquipmentImage.
+        string[] ImageWeapon = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageArmor = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageAccessory = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageMount = {"ironsword","silversword","goldsword","diamondsword"};
+
+        this.EquipmentImages = new Hashtable();
+        this.EquipmentImages.Add("Weapon", ImageWeapon);
+        this.EquipmentImages.Add("Armor", ImageArmor);
+        this.EquipmentImages.Add("Accessory", ImageAccessory);
+        this.EquipmentImages.Add("Mount", ImageMount);
+
+        this.str_intro_story = "The Wizard spent forty years in his tower reading every book in the kingdom, twice. He can call down lightning and throw fire from his fingertips, but still cannot boil an egg without setting the kitchen alight. The Wizard keeps his spellbook under his hat, next to his sandwiches.";
+        this.spr_hero_image = Resources.Load<Sprite>("the wizard color" );  
+    }
+}
+
+public class Rogue: BaseHero
+{
+    public Rogue() {
+        this.start_cost = .0144f;
+        this.cost_per_level = .00288f;
+        this.base_gold_per_level = .01368f;
+        this.gold_per_level = .001296f;
+        this.time_to_run = 8f;
+
+        string[] EquipmentWeapon = {"Iron Sword","Silver Sword","Gold Sword","Diamond Sword"};
+        string[] EquipmentArmor = {"Iron Sword","Iron Armor","Silver Armor","Mithril Armor"};
+        string[] EquipmentAccessory = {"Iron Sword","Iron Shield","Silver Shield","Mithril Shield"};
+        string[] EquipmentMount = {"Iron Sword","Donkey","Horse","War Horse"};
+
+        this.Equipment = new Hashtable();
+        this.Equipment.Add("Weapon", EquipmentWeapon);
+        this.Equipment.Add("Armor", EquipmentArmor);
+        this.Equipment.Add("Accessory", EquipmentAccessory);
+        this.Equipment.Add("Mount", EquipmentMount);
+
+        // Names are loaded from Resources under "items/" by GetEquipmentImage.
+        string[] ImageWeapon = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageArmor = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageAccessory = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageMount = {"ironsword","silversword","goldsword","diamondsword"};
+
+        this.EquipmentImages = new Hashtable();
+        this.EquipmentImages.Add("Weapon", ImageWeapon);
+        this.EquipmentImages.Add("Armor", ImageArmor);
+        this.EquipmentImages.Add("Accessory", ImageAccessory);
+        this.EquipmentImages.Add("Mount", ImageMount);
+
+        this.str_intro_story = "The Rogue grew up on the rooftops of the upper town, where he learned that locks are only a suggestion. Half the brigands on the King's road are old friends of his, and the other half owe him money. The Rogue insists that everything in his pockets was already there.";
+        this.spr_hero_image = Resources.Load<Sprite>("the rogue color" );  
+    }
+}
+
+public class Ranger: BaseHero
+{
+    public Ranger() {
+        this.start_cost = 2.0736f;
+        this.cost_per_level = .41472f;
+        this.base_gold_per_level = 1.96992f;
+        this.gold_per_level = .186624f;
+        this.time_to_run = 32f;
+
+        string[] EquipmentWeapon = {"Iron Sword","Silver Sword","Gold Sword","Diamond Sword"};
+        string[] EquipmentArmor = {"Iron Sword","Iron Armor","Silver Armor","Mithril Armor"};
+        string[] EquipmentAccessory = {"Iron Sword","Iron Shield","Silver Shield","Mithril Shield"};
+        string[] EquipmentMount = {"Iron Sword","Donkey","Horse","War Horse"};
+
+        this.Equipment = new Hashtable();
+        this.Equipment.Add("Weapon", EquipmentWeapon);
+        this.Equipment.Add("Armor", EquipmentArmor);
+        this.Equipment.Add("Accessory", EquipmentAccessory);
+        this.Equipment.Add("Mount", EquipmentMount);
+
+        // Names are loaded from Resources under "items/" by GetEquipmentImage.
+        string[] ImageWeapon = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageArmor = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageAccessory = {"ironsword","silversword","goldsword","diamondsword"};
+        string[] ImageMount = {"ironsword","silversword","goldsword","diamondsword"};
+
+        this.EquipmentImages = new Hashtable();
+        this.EquipmentImages.Add("Weapon", ImageWeapon);
+        this.EquipmentImages.Add("Armor", ImageArmor);
+        this.EquipmentImages.Add("Accessory", ImageAccessory);
+        this.EquipmentImages.Add("Mount", ImageMount);
+
+        this.str_intro_story = "The Ranger has lived in the Undying Forest for as long as anyone can remember, and knows every trail, tree, and boar by name. He has never missed a shot with his bow, though he claims to have missed once on purpose to be polite. The Ranger sleeps under the stars, even when it rains.";
+        this.spr_hero_image = Resources.Load<Sprite>("the ranger color" );  
+    }
+}
