@@ -1,0 +1,48 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The engine's state (the scene, PlayerPrefs, Time) is shared, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>The game in the example's scene, on a clock that moves only as frames run.</summary>
+public class Game
+{
+    public float now;
+    public readonly StringWriter output = new StringWriter();
+    public readonly Player player;
+
+    /// <summary>Starts the game, from a fresh save unless the test has set one up.</summary>
+    public Game(bool freshSave = true)
+    {
+        if (freshSave) {
+            PlayerPrefs.DeleteAll();
+        }
+        player = new Player(() => now, () => now += 1f / 30f, output);
+        player.Load();
+    }
+
+    public MainGame Main => player.Controller.GetComponent<MainGame>();
+
+    public void Do(params string[] commands)
+    {
+        foreach (string command in commands) {
+            player.Command(command);
+        }
+    }
+
+    /// <summary>An object by its path from an active root, such as "Fighter_Group/Level".</summary>
+    public static GameObject Find(string path)
+    {
+        string[] names = path.Split('/');
+        GameObject found = GameObject.Find(names[0]);
+        foreach (string name in names.Skip(1)) {
+            found = found.transform.Cast<Transform>().First(t => t.name == name).gameObject;
+        }
+        return found;
+    }
+
+    public static string Text(string path) => Find(path).GetComponent<Text>().text;
+}
