@@ -278,12 +278,14 @@ public class BaseHero
                 ready_to_quest_button.SetActive(false);
             }
             // After a reload the quest object is not kept, so it is found again from the first
-            // tier that is not completed but has a saved start time.
+            // tier that is not completed but has a saved start time: the hero's own tiers 1 to 4,
+            // then, as 5 to 8, the final chain's, which send every hero.
             if( questCurrentlyOn == null ) {
                 progress_bar.GetComponent<Image>().color = new Color (.49f,.509f,.211f);
-                for(int i = 1; i <= 4; i ++ ) {
-                    if( PlayerPrefs.GetInt("quest_" + this.str_identifier.ToLower() + "_" + i.ToString() + "_completed") == 0 && PlayerPrefs.GetString("quest_" + this.str_identifier.ToLower() + "_" + i.ToString() + "_timestarted", "null" ) != "null" ) {
-                        questCurrentlyOn = GameObject.Find("_GameController").GetComponent<QuestBehavior>().getQuest(this.str_identifier.ToLower() + "_" + i.ToString());
+                for(int i = 1; i <= 8; i ++ ) {
+                    string quest_key = (i <= 4 ? this.str_identifier.ToLower() : "final") + "_" + ((i - 1) % 4 + 1).ToString();
+                    if( PlayerPrefs.GetInt("quest_" + quest_key + "_completed") == 0 && PlayerPrefs.GetString("quest_" + quest_key + "_timestarted", "null" ) != "null" ) {
+                        questCurrentlyOn = GameObject.Find("_GameController").GetComponent<QuestBehavior>().getQuest(quest_key);
                         gold_per_run_text.GetComponent<Text>().text = questCurrentlyOn.questname;
                         break;
                     }
@@ -421,7 +423,7 @@ public class BaseHero
     private float GoldPerRun() {
         float total = 1f;
         foreach( int val in EquipmentLevel.Values ) {
-            total *= 1 + (val + 1)/5;
+            total *= 1 + (val + 1)/5f;
         }
 
         float end_bonuses = 1f;

@@ -442,10 +442,10 @@ public class MainGame : MonoBehaviour {
 
 					}
 				}
-				
-				if(child.name == "UpgradeHero_Title") {
-					child.GetComponent<Text>().text = "Buy Equipment for " + cur_equipment_view_hero.str_identifier;
-				}
+			}
+
+			if(child.name == "UpgradeHero_Title") {
+				child.GetComponent<Text>().text = "Buy Equipment for " + cur_equipment_view_hero.str_identifier;
 			}
 
 		}

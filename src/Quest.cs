@@ -175,9 +175,9 @@ public class Quest
 			fQuestEncouragmentLevel = .5f;
 		} else {
 
+			// Read before the flag is set, so that GetTimeStartedString saves the moved start time.
+			long l_time_started = long.Parse(GetTimeStartedString());
 			bUpdateTimeStarted = true;
-			// Throws if the quest has not started, because str_time_started is then "null".
-			long l_time_started = long.Parse(str_time_started);
 
 			// DateTime ticks are 100 ns each, so for 600 seconds this moves the start back 7000000
 			// ticks, which is 0.7 seconds.

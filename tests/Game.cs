@@ -33,6 +33,12 @@ public class Game
         }
     }
 
+    /// <summary>Sends a hero on one of its quests from the quest board, as the player does.</summary>
+    public void StartQuest(string hero, int quest)
+    {
+        Do("QuestBehavior.ToggleQuestPanel", "QuestBehavior.SelectAHero " + hero, "QuestBehavior.ToggleQuestDetailUI " + quest, "QuestBehavior.DoQuest");
+    }
+
     /// <summary>An object by its path from an active root, such as "Fighter_Group/Level".</summary>
     public static GameObject Find(string path)
     {
