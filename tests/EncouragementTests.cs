@@ -7,10 +7,7 @@ public class EncouragementTests
     [Fact]
     public void ATapMovesARunForwardAndCheersAQuestJustStarted()
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("Wizard_num_levels", 1);
-        PlayerPrefs.SetInt("Fighter_num_levels", 25);
-        Game game = new Game(false);
+        Game game = Game.From(("Wizard_num_levels", 1), ("Fighter_num_levels", 25));
         game.player.Step();
         game.StartQuest("fighter", 1);
         string started = PlayerPrefs.GetString("quest_fighter_1_timestarted");

@@ -7,11 +7,7 @@ public class EquipmentTests
     [Fact]
     public void BuyingTheNextTierPaysAndRaisesGoldPerRun()
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("Fighter_num_levels", 1);
-        PlayerPrefs.SetInt("Wizard_num_levels", 1);
-        PlayerPrefs.SetFloat("total_gold", .02f);
-        Game game = new Game(false);
+        Game game = Game.From(("Fighter_num_levels", 1), ("Wizard_num_levels", 1), ("total_gold", .02f));
         const string goldPerRun = "Fighter_Group/ProgressBackground/Progress/GoldPerRun";
         Assert.Equal("22 gp", Game.Text(goldPerRun));
 
@@ -35,5 +31,17 @@ public class EquipmentTests
         game.Do("MainGame.CloseBuyEquipment");
         Assert.False(game.Main.BuyEquipmentUIPanel.activeSelf);
         Assert.Equal(string.Empty, game.output.ToString());
+    }
+
+    [Fact]
+    public void AtTheTopTierNothingMoreIsOfferedOrSold()
+    {
+        Game game = Game.From(("Fighter_num_levels", 1), ("Fighter_Weapon_level", 3), ("total_gold", 5f));
+        game.Do("MainGame.OpenBuyEquipment Fighter");
+        Assert.Equal(string.Empty, Game.Text("BuyEquipmentUIPanel/Panel/Weapon/Text"));
+        Assert.StartsWith("Diamond Sword\n", Game.Text("BuyEquipmentUIPanel/Panel/Weapon/CurrentItem"));
+        game.Do("MainGame.BuyEquipment Weapon");
+        Assert.Equal(5f, game.Main.total_gold);
+        Assert.Equal(3, PlayerPrefs.GetInt("Fighter_Weapon_level"));
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -23,6 +24,19 @@ public class Game
         player = new Player(() => now, () => now += 1f / 30f, output);
         player.Load();
     }
+
+    /// <summary>Starts the game from a save that holds just these keys.</summary>
+    public static Game From(params (string key, object value)[] saved)
+    {
+        PlayerPrefs.DeleteAll();
+        foreach ((string key, object value) in saved) {
+            if (value is int i) { PlayerPrefs.SetInt(key, i); } else if (value is float f) { PlayerPrefs.SetFloat(key, f); } else { PlayerPrefs.SetString(key, (string)value); }
+        }
+        return new Game(false);
+    }
+
+    /// <summary>A saved time, as the game writes it, that many seconds ago.</summary>
+    public static string Ago(double seconds) => DateTime.UtcNow.AddSeconds(-seconds).ToBinary().ToString();
 
     public MainGame Main => player.Controller.GetComponent<MainGame>();
 
@@ -51,4 +65,10 @@ public class Game
     }
 
     public static string Text(string path) => Find(path).GetComponent<Text>().text;
+
+    public static float Fill(string path) => Find(path).GetComponent<Image>().fillAmount;
+
+    public BaseHero Hero(string name) => Main.getHero(name);
+
+    public QuestBehavior Quests => player.Controller.GetComponent<QuestBehavior>();
 }
