@@ -93,7 +93,7 @@ public class Player
     void Call(string name, string argument)
     {
         string[] parts = name.Split('.');
-        Component behaviour = Controller.GetComponentsInChildren<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == parts[0]);
+        Component behaviour = Controller.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name == parts[0]);
         MethodInfo method = parts.Length == 2 ? behaviour?.GetType().GetMethod(parts[1]) : null;
         if (method == null) {
             output.WriteLine("no such command: " + name);
