@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -106,7 +105,7 @@ public class Player
     /// <summary>Clicks the active, interactable button whose label reads so.</summary>
     void Press(string label)
     {
-        Button button = ActiveObjects().Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null && b.interactable && b.gameObject.GetComponentInChildren<Text>()?.text == label);
+        Button button = Host.ActiveObjects().Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null && b.interactable && b.gameObject.GetComponentInChildren<Text>()?.text == label);
         if (button == null) {
             output.WriteLine("no button to press reads " + label);
             return;
@@ -117,7 +116,7 @@ public class Player
     /// <summary>Prints the screen: texts, part-filled bars, buttons that can't be pressed, sprites and sounds.</summary>
     void Show()
     {
-        foreach (GameObject shown in ActiveObjects()) {
+        foreach (GameObject shown in Host.ActiveObjects()) {
             string path = PathOf(shown);
             Text text = shown.GetComponent<Text>();
             Image image = shown.GetComponent<Image>();
@@ -158,7 +157,7 @@ public class Player
     /// <summary>Calls the method of that name on each active behaviour, as Unity sends Start and Update.</summary>
     void Send(string message)
     {
-        foreach (MonoBehaviour behaviour in ActiveObjects().SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray()) {
+        foreach (MonoBehaviour behaviour in Host.ActiveObjects().SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray()) {
             MethodInfo method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
             if (method != null) {
                 Guard(behaviour.GetType().Name + "." + message, () => method.Invoke(behaviour, null));
@@ -175,11 +174,6 @@ public class Player
             Exception cause = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
             output.WriteLine(cause.GetType().Name + " in " + what + ": " + cause.Message);
         }
-    }
-
-    static IEnumerable<GameObject> ActiveObjects()
-    {
-        return Host.roots.ToArray().SelectMany(root => root.GetComponentsInChildren<Transform>()).Select(t => t.gameObject).Where(o => o.activeInHierarchy);
     }
 
     static string PathOf(GameObject shown)

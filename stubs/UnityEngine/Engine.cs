@@ -17,6 +17,12 @@ namespace UnityEngine
 
         /// <summary>The level Application.LoadLevel asked for, loaded by the host after the frame; -1 for none.</summary>
         public static int levelToLoad = -1;
+
+        /// <summary>The scene's active objects, each root's tree depth first.</summary>
+        public static IEnumerable<GameObject> ActiveObjects()
+        {
+            return roots.ToArray().SelectMany(root => root.GetComponentsInChildren<Transform>()).Select(t => t.gameObject).Where(o => o.activeInHierarchy);
+        }
     }
 
     /// <summary>Set by the host at the start of each frame.</summary>

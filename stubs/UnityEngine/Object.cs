@@ -88,22 +88,17 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return ActiveObjects().FirstOrDefault(o => o.name == name);
+            return Host.ActiveObjects().FirstOrDefault(o => o.name == name);
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
-            return ActiveObjects().Where(o => o.tag == tag).ToArray();
+            return Host.ActiveObjects().Where(o => o.tag == tag).ToArray();
         }
 
         private IEnumerable<GameObject> Tree()
         {
             return new[] { this }.Concat(transform.Cast<Transform>().SelectMany(child => child.gameObject.Tree()));
-        }
-
-        private static IEnumerable<GameObject> ActiveObjects()
-        {
-            return Host.roots.ToArray().SelectMany(root => root.Tree()).Where(o => o.activeInHierarchy);
         }
 
         /// <summary>This object and its components without its children, added at the scene's root.</summary>
