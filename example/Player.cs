@@ -39,18 +39,18 @@ public class Player
         Send("Start");
     }
 
-    /// <summary>Waits out a frame, then runs it.</summary>
+    /// <summary>Waits out a frame, then runs it: a level asked for is loaded first, so its Start comes before this Update.</summary>
     public void Step()
     {
         pause();
         float now = clock();
         Time.deltaTime = now - Time.time;
         Time.time = now;
-        Send("Update");
         if (Host.levelToLoad >= 0) {
             Host.levelToLoad = -1;
             Load();
         }
+        Send("Update");
     }
 
     /// <summary>Carries out one typed command; false for quit.</summary>
@@ -113,7 +113,10 @@ public class Player
         button.onClick.Invoke();
     }
 
-    /// <summary>Prints the screen: texts, part-filled bars, buttons that can't be pressed, sprites and sounds.</summary>
+    /// <summary>
+    /// Prints the screen: texts, part-filled bars, tints, sprites, buttons that can't be pressed and
+    /// sounds playing; an active object with none of these and no active child, by its path alone.
+    /// </summary>
     void Show()
     {
         foreach (GameObject shown in Host.ActiveObjects()) {
@@ -122,20 +125,29 @@ public class Player
             Image image = shown.GetComponent<Image>();
             Button button = shown.GetComponent<Button>();
             AudioSource sound = shown.GetComponent<AudioSource>();
+            int lines = 0;
+            Action<string> print = line => { output.WriteLine(path + line); lines++; };
             if (text != null) {
-                output.WriteLine(path + ": " + text.text);
+                print(": " + text.text);
             }
             if (image != null && image.fillAmount < 1f) {
-                output.WriteLine(path + " filled " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+                print(" filled " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+            }
+            if (image != null && !image.color.Equals(Color.white)) {
+                Color c = image.color;
+                print(" tinted " + string.Join(" ", new[] { c.r, c.g, c.b, c.a }.Select(v => v.ToString("0.00", CultureInfo.InvariantCulture))));
             }
             if (image != null && image.sprite != null) {
-                output.WriteLine(path + " shows " + image.sprite.name);
+                print(" shows " + image.sprite.name);
             }
             if (button != null && !button.interactable) {
-                output.WriteLine(path + " can't be pressed");
+                print(" can't be pressed");
             }
             if (sound != null && sound.isPlaying) {
-                output.WriteLine(path + " is playing");
+                print(" is playing");
+            }
+            if (lines == 0 && sound == null && !shown.transform.Cast<Transform>().Any(child => child.gameObject.activeSelf)) {
+                print("");
             }
         }
     }

@@ -32,13 +32,13 @@ public static class Scene
         game.LevelUpNoiseGameObject = Make("LevelUpNoiseGameObject", null, audio);
         game.EncouragementNoiseGameObject = Make("EncouragementNoiseGameObject", null, audio);
         game.LevelUpMultipleButton = Make("LevelUpMultipleButton", null, button);
-        game.LevelUpMultipleButtonText = Make("LevelUpMultipleButtonText", game.LevelUpMultipleButton, text);
+        game.LevelUpMultipleButtonText = Label(Make("LevelUpMultipleButtonText", game.LevelUpMultipleButton, text), "LvlUp x1");
         game.EncouragementButton = Make("EncouragementButton", null, button);
-        Make("Text", game.EncouragementButton, text);
+        Label(Make("Text", game.EncouragementButton, text), "Encouragement Mode: OFF");
         game.MenuPanel = Hidden(Make("MenuPanel", null));
         game.ToggleSoundText = Make("ToggleSoundText", game.MenuPanel, text);
         game.ShowGoldAsButton = Make("ShowGoldAsButton", game.MenuPanel, button);
-        Make("Text", game.ShowGoldAsButton, text);
+        Label(Make("Text", game.ShowGoldAsButton, text), "Show Gold As: GP/second");
         game.NewHireUI = Hidden(Make("NewHireUI", null));
         game.NewHireHeroTitle = Make("NewHireHeroTitle", game.NewHireUI, text);
         game.NewHireHeroStory = Make("NewHireHeroStory", game.NewHireUI, text);
@@ -133,6 +133,13 @@ public static class Scene
         foreach (Type component in components) {
             made.AddComponent(component);
         }
+        return made;
+    }
+
+    /// <summary>A Text with the first words the scene gives it, where the scripts write it only on a change.</summary>
+    static GameObject Label(GameObject made, string words)
+    {
+        made.GetComponent<Text>().text = words;
         return made;
     }
 

@@ -21,8 +21,7 @@ public class GuildTests
         game.player.Step();
         Assert.Equal(11, PlayerPrefs.GetInt("kings_favors"));
         Assert.Equal(3, PlayerPrefs.GetInt("kings_awards_earned"));
-        Assert.Equal("Hire 12 gp", Game.Text("Fighter_Group/Buy_Text"));
-        game.player.Step();
+        Assert.Equal("LvlUp x1\nFor 12 gp", Game.Text("Fighter_Group/Buy_Text"));
         Assert.Equal("50 gp", Game.Text("TotalGoldUI"));
         Assert.Equal(string.Empty, game.output.ToString());
     }

@@ -60,7 +60,7 @@ public class MenuTests
         game.Do("MainGame.DEBUGCLEARPREFS");
         game.player.Step();
         Assert.Equal(0, PlayerPrefs.GetInt("kings_favors"));
-        Assert.Equal("Hire 12 gp", Game.Text("Fighter_Group/Buy_Text"));
+        Assert.Equal("LvlUp x1\nFor 12 gp", Game.Text("Fighter_Group/Buy_Text"));
         Assert.Equal(string.Empty, game.output.ToString());
     }
 }
