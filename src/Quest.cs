@@ -88,9 +88,8 @@ public class Quest
 	
 	public bool isQuestDoable(){
 
-		// Tests only the cached field, so if GetTimeStartedString has not run yet, a saved quest
-		// in progress still reads as doable.
-		if(str_time_started != "null") {
+		// Reads the saved start time too, so a quest in progress from before a restart is not doable.
+		if(GetTimeStartedString() != "null") {
 			return false;
 		}
 		

@@ -28,8 +28,11 @@ public class FinalChainTests
             Assert.True(game.Hero(hero).isOnAQuest);
         }
 
+        // Started again once the quest's time is up, its Start can't be pressed before its end shows.
         PlayerPrefs.SetString("quest_final_1_timestarted", Game.Ago(6001));
+        game = new Game(false);
         game.Do("QuestBehavior.ToggleQuestPanel", "QuestBehavior.SelectAHero final", "QuestBehavior.ToggleQuestDetailUI 1");
+        Assert.False(game.Quests.StartQuestButton.GetComponent<Button>().interactable);
         game.player.Step();
         foreach (string hero in Scene.Heroes) {
             Assert.False(game.Hero(hero).isOnAQuest);
