@@ -223,38 +223,27 @@ public class AwardBehavior : MonoBehaviour {
     {
 
         // Costs rise by 50 per award from 50 to 500, and the last award costs 600.
-        Award temp1 = new Award(0, "Pat on Back", "Nothing says 'Good Job' like a nice old fashioned pat on the back. Increases all gold gained by all heroes one fourth!", 50);
-        awards[0] = temp1;
+        awards[0] = new Award(0, "Pat on Back", "Nothing says 'Good Job' like a nice old fashioned pat on the back. Increases all gold gained by all heroes one fourth!", 50);
 
-        Award temp2 = new Award(1, "Fighter Of The Year", "The King has will appoint the Fighter to 'Fighter of the Year'! The Fighter's time to quest is halved!", 100);
-        awards[1] = temp2;
+        awards[1] = new Award(1, "Fighter Of The Year", "The King has will appoint the Fighter to 'Fighter of the Year'! The Fighter's time to quest is halved!", 100);
 
-        Award temp3 = new Award(2, "Wizard Tournament Champ", "The annual Wizard tournament is happening, secure your position. The Wizard's time to quest is halved!", 150);
-        awards[2] = temp3;
+        awards[2] = new Award(2, "Wizard Tournament Champ", "The annual Wizard tournament is happening, secure your position. The Wizard's time to quest is halved!", 150);
 
-        Award temp4 = new Award(3, "Grand Master Theif", "The King has picks your Theif to be his Grand Master. The Theif's time to quest is halved!", 200);
-        awards[3] = temp4;
+        awards[3] = new Award(3, "Grand Master Theif", "The King has picks your Theif to be his Grand Master. The Theif's time to quest is halved!", 200);
 
-        Award temp5 = new Award(4, "Temple Leader", "The Temple of The Fold wil appint your Cleric as the new leader. The Cleric's time to quest is halved!", 250);
-        awards[4] = temp5;
+        awards[4] = new Award(4, "Temple Leader", "The Temple of The Fold wil appint your Cleric as the new leader. The Cleric's time to quest is halved!", 250);
 
-        Award temp6 = new Award(5, "Master Scout", "The King has need of keen eyes to lead scouting missions. The Ranger's time to quest is halved!", 300);
-        awards[5] = temp6;
+        awards[5] = new Award(5, "Master Scout", "The King has need of keen eyes to lead scouting missions. The Ranger's time to quest is halved!", 300);
 
-        Award temp7 = new Award(6, "Royal Singer", "The Queen will appoint your Bard to be the courts Royal Singer. The Bard's time to quest is halved!", 350);
-        awards[6] = temp7;
+        awards[6] = new Award(6, "Royal Singer", "The Queen will appoint your Bard to be the courts Royal Singer. The Bard's time to quest is halved!", 350);
 
-        Award temp8 = new Award(7, "Barbarian Envoy", "The King will appoint your Barbarian to be a go between between the northern tribes and the kingdom. The Barbarian's time to quest is halved!", 400);
-        awards[7] = temp8;
+        awards[7] = new Award(7, "Barbarian Envoy", "The King will appoint your Barbarian to be a go between between the northern tribes and the kingdom. The Barbarian's time to quest is halved!", 400);
 
-        Award temp9 = new Award(8, "Protector Of The Forest", "The King will recognize your Druid as the true protector of the Undying Woods. The Druid's time to quest is halved!", 450);
-        awards[8] = temp9;
+        awards[8] = new Award(8, "Protector Of The Forest", "The King will recognize your Druid as the true protector of the Undying Woods. The Druid's time to quest is halved!", 450);
 
-        Award temp10 = new Award(9, "Member Of Kings Gaurd", "The King will appoint your Paladin to the highest honor, being a member of his Royal Kings Gaurd. The Paladin's time to quest is halved!", 500);
-        awards[9] = temp10;
+        awards[9] = new Award(9, "Member Of Kings Gaurd", "The King will appoint your Paladin to the highest honor, being a member of his Royal Kings Gaurd. The Paladin's time to quest is halved!", 500);
 
-        Award temp11 = new Award(10, "Master Guild", "The King commends your Guild as being the finest in all the land, and is an evny of all others. All heroes gold generation time is reduced by half!", 600);
-        awards[10] = temp11;
+        awards[10] = new Award(10, "Master Guild", "The King commends your Guild as being the finest in all the land, and is an evny of all others. All heroes gold generation time is reduced by half!", 600);
 
     }
 

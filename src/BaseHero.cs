@@ -342,9 +342,7 @@ public class BaseHero
         b_running = true;
         if( num_levels >= 1 ) {
             float how_many_levels_worth = (float)Math.Floor((float)secs/getTimeToRun());
-            float goldPerLevel = this.GoldPerRun();
-            float gold_total = how_many_levels_worth * goldPerLevel;
-            return gold_total;
+            return how_many_levels_worth * this.GoldPerRun();
         }
         return 0;
     }

@@ -93,7 +93,6 @@ public class Fighter: BaseHero
         this.gold_per_level = .000009f;
         this.cost_per_level = .00002f;
         this.start_cost = .0001f;
-        int num_levels = PlayerPrefs.GetInt("Fighter_num_levels");
 
         string[] EquipmentWeapon = {"Iron Sword","Silver Sword","Gold Sword","Diamond Sword"};
         string[] EquipmentArmor = {"Iron Sword","Iron Armor","Silver Armor","Mithril Armor"};

@@ -295,11 +295,11 @@ public class MainGame : MonoBehaviour {
 		if (f_gold < 10f) {
 			return (f_gold * 100000f).ToString ("n0") + " gp";
 		} else if (f_gold < 10000f) {
-			return (f_gold / (float)(10f)).ToString ("n3") + " Mil gp";
+			return (f_gold / 10f).ToString ("n3") + " Mil gp";
 		} else if (f_gold < 10000000f) {
-			return (f_gold / (float)(10000f)).ToString ("n3") + " Bil gp";
+			return (f_gold / 10000f).ToString ("n3") + " Bil gp";
 		} else {
-			return (f_gold / (float)(10000000f)).ToString ("n3") + " Tril gp";
+			return (f_gold / 10000000f).ToString ("n3") + " Tril gp";
 		}
 
 

@@ -161,7 +161,7 @@ public class Quest
 	}
 
 	public float GetProgress(){
-		return ((float) PlayerPrefs.GetInt("quest_" + questKey + "_progress")/100f);
+		return (PlayerPrefs.GetInt("quest_" + questKey + "_progress")/100f);
 	}
 
 	public void EncourageOnQuest(){
@@ -333,7 +333,7 @@ public class Quest
 			
 			foreach (Transform child in QuestDetailPanel.transform) {
 				if(child.name == "progress") {
-					child.GetComponent<Image>().fillAmount =((float) PlayerPrefs.GetInt("quest_" + questKey + "_progress")/100f);
+					child.GetComponent<Image>().fillAmount =(PlayerPrefs.GetInt("quest_" + questKey + "_progress")/100f);
 				}
 				
 				if(child.name == "timeleft") {
