@@ -220,8 +220,8 @@ public class BaseHero
                     if( this.getTimeToRun() > .3f ) {
                         progress_bar.GetComponent<Image>().fillAmount = percentage;
                     } else {
-                        float sinner = Mathf.Abs(Mathf.Sin(Time.time*2f))/2f + .5f;
-                        progress_bar.GetComponent<Image>().color = new Color(sinner,sinner,sinner);
+                        float brightness = Mathf.Abs(Mathf.Sin(Time.time*2f))/2f + .5f;
+                        progress_bar.GetComponent<Image>().color = new Color(brightness,brightness,brightness);
                         progress_bar.GetComponent<Image>().fillAmount = 1f;
                     }
                 } else {
@@ -256,22 +256,22 @@ public class BaseHero
             // A setting of 0 means "as many as affordable". Level prices are subtracted in turn
             // until the gold is used up, and the count is stepped back by one for the level that
             // overdrew it. With no gold the loop never runs, and the result is clamped to 1.
-            int leftover = main_game_script.LevelUpMultipleSetting;
-            if( leftover == 0 ) {
+            int howmany = main_game_script.LevelUpMultipleSetting;
+            if( howmany == 0 ) {
                 float total = main_game_script.total_gold;
                 while(total > 0) {
-                    total -= GoldToBuyHeroAtLevel(num_levels + leftover);
-                    leftover++;
+                    total -= GoldToBuyHeroAtLevel(num_levels + howmany);
+                    howmany++;
                 }
-                leftover--;
+                howmany--;
             }
-            if( leftover < 1) { leftover = 1; }
-            if( main_game_script.total_gold >= GoldToBuyNextHero(leftover) && !main_game_script.isOnEncourageMode ) {
+            if( howmany < 1) { howmany = 1; }
+            if( main_game_script.total_gold >= GoldToBuyNextHero(howmany) && !main_game_script.isOnEncourageMode ) {
                 buy_level_button_BG.GetComponent<Image>().color = new Color (1f,1f,1f,1f);
             } else {
                 buy_level_button_BG.GetComponent<Image>().color = new Color (.5f,.5f,.5f,1f);
             }
-            buy_level_button_text.GetComponent<Text>().text = "LvlUp x" + leftover.ToString() + "\nFor " + main_game_script.ConvertGoldFloatToText(GoldToBuyNextHero(leftover));
+            buy_level_button_text.GetComponent<Text>().text = "LvlUp x" + howmany.ToString() + "\nFor " + main_game_script.ConvertGoldFloatToText(GoldToBuyNextHero(howmany));
 
         } else {
             if( ready_to_quest_button.activeSelf ) {
@@ -341,8 +341,8 @@ public class BaseHero
         time_run_started = 0 - getTimeToRun() * PlayerPrefs.GetFloat(str_identifier + "_progress");
         b_running = true;
         if( num_levels >= 1 ) {
-            float how_many_levels_worth = (float)Math.Floor((float)secs/getTimeToRun());
-            return how_many_levels_worth * this.GoldPerRun();
+            float how_many_runs = (float)Math.Floor((float)secs/getTimeToRun());
+            return how_many_runs * this.GoldPerRun();
         }
         return 0;
     }

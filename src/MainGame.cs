@@ -384,23 +384,23 @@ public class MainGame : MonoBehaviour {
 
 			if(child.name == "Panel") {
 
-				foreach (Transform wa_grandchild in child.transform) {
+				foreach (Transform grandchild in child.transform) {
 
 					// These four children are equipment slots; their names double as the keys into
 					// the hero's Equipment table.
-					if(wa_grandchild.name == "Weapon" || wa_grandchild.name == "Armor" || wa_grandchild.name == "Accessory" || wa_grandchild.name == "Mount") {
+					if(grandchild.name == "Weapon" || grandchild.name == "Armor" || grandchild.name == "Accessory" || grandchild.name == "Mount") {
 
-						foreach(Transform great_grandchild in wa_grandchild.transform) {
+						foreach(Transform great_grandchild in grandchild.transform) {
 							if(great_grandchild.name == "Text") {
-								great_grandchild.GetComponent<Text>().text = cur_equipment_view_hero.GetEquipmentString(wa_grandchild.name);
+								great_grandchild.GetComponent<Text>().text = cur_equipment_view_hero.GetEquipmentString(grandchild.name);
 							}
 							
 							if(great_grandchild.name == "CurrentItem") {
-								great_grandchild.GetComponent<Text>().text = cur_equipment_view_hero.GetCurrentEquipmentString(wa_grandchild.name);
+								great_grandchild.GetComponent<Text>().text = cur_equipment_view_hero.GetCurrentEquipmentString(grandchild.name);
 							}
 
 							if(great_grandchild.name == "Image") {
-								Sprite spr = cur_equipment_view_hero.GetEquipmentImage(wa_grandchild.name);
+								Sprite spr = cur_equipment_view_hero.GetEquipmentImage(grandchild.name);
 								great_grandchild.GetComponent<Image>().sprite = spr;
 							}
 
@@ -408,36 +408,36 @@ public class MainGame : MonoBehaviour {
 
 						// Slots the player cannot afford right now are disabled; the state is
 						// recomputed every time the panel opens.
-						if(cur_equipment_view_hero.GetEquipmentCost(wa_grandchild.name) > total_gold) {
-							wa_grandchild.GetComponent<Button>().interactable = false;
+						if(cur_equipment_view_hero.GetEquipmentCost(grandchild.name) > total_gold) {
+							grandchild.GetComponent<Button>().interactable = false;
 						} else {
-							wa_grandchild.GetComponent<Button>().interactable = true;
+							grandchild.GetComponent<Button>().interactable = true;
 						}
-					} else if(wa_grandchild.name != "Close" && wa_grandchild.name != str_identifier) {
-						if(wa_grandchild.GetComponent<Button>() != null) {
+					} else if(grandchild.name != "Close" && grandchild.name != str_identifier) {
+						if(grandchild.GetComponent<Button>() != null) {
 
-							BaseHero t_hero = (BaseHero)heroes[wa_grandchild.name];
+							BaseHero t_hero = (BaseHero)heroes[grandchild.name];
 							if(t_hero.num_levels == 0) {
 
-								wa_grandchild.GetComponent<Button>().interactable = false;
+								grandchild.GetComponent<Button>().interactable = false;
 								ColorBlock cb = ColorBlock.defaultColorBlock;
 								cb.disabledColor = new Color(0f,0f,0f,0f);
-								wa_grandchild.GetComponent<Button>().colors = cb;
+								grandchild.GetComponent<Button>().colors = cb;
 							} else {
-								wa_grandchild.GetComponent<Button>().interactable = true;
+								grandchild.GetComponent<Button>().interactable = true;
 								ColorBlock cb = ColorBlock.defaultColorBlock;
 								cb.normalColor = new Color(0.5f,0.5f,0.5f);
-								wa_grandchild.GetComponent<Button>().colors = cb;
+								grandchild.GetComponent<Button>().colors = cb;
 							}
 						}
 
-					} else if(wa_grandchild.name != "Close" && wa_grandchild.name == str_identifier) {
+					} else if(grandchild.name != "Close" && grandchild.name == str_identifier) {
 
-						if(wa_grandchild.GetComponent<Button>() != null)
+						if(grandchild.GetComponent<Button>() != null)
 						{
 						ColorBlock cb = ColorBlock.defaultColorBlock;
 						cb.normalColor = new Color(1f,1f,1f);
-						wa_grandchild.GetComponent<Button>().colors = cb;
+						grandchild.GetComponent<Button>().colors = cb;
 						}
 
 					}
@@ -535,10 +535,10 @@ public class MainGame : MonoBehaviour {
 		SellGuildUIConfirmPanel.SetActive (false);
 	}
 
-	public void OpenNewHireUI(string spr_hero){
-		BaseHero t_hero = (BaseHero)heroes [spr_hero];
+	public void OpenNewHireUI(string identifier){
+		BaseHero t_hero = (BaseHero)heroes [identifier];
 
-		NewHireHeroTitle.GetComponent<Text> ().text = "The " + spr_hero + "!";
+		NewHireHeroTitle.GetComponent<Text> ().text = "The " + identifier + "!";
 		NewHireHeroStory.GetComponent<Text> ().text = t_hero.str_intro_story;
 		NewHireHeroImage.GetComponent<Image> ().sprite = t_hero.spr_hero_image;
 

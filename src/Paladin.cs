@@ -19,7 +19,7 @@ public class Paladin : BaseHero
 			time_to_run = 512;
 
 			// Every list begins with "Iron Sword", so position 0 of each slot holds the same name.
-			string[] s_WeaponArmorSets = {
+			string[] s_WeaponSets = {
 				"Iron Sword",
 				"Silver Sword",
 				"Gold Sword",
@@ -44,12 +44,12 @@ public class Paladin : BaseHero
 				"War Horse"};
 			
 			Equipment = new Hashtable ();
-			Equipment.Add ("Weapon", s_WeaponArmorSets);
+			Equipment.Add ("Weapon", s_WeaponSets);
 			Equipment.Add ("Armor", s_ArmorSets);
 			Equipment.Add ("Accessory", s_ShieldSets);
 			Equipment.Add ("Mount", s_MountSets);
 			
-			string[] s_WeaponImageArmorSets = {
+			string[] s_WeaponImageSets = {
 				"ironsword",
 				"silversword",
 				"goldsword",
@@ -74,7 +74,7 @@ public class Paladin : BaseHero
 				"diamondsword"};
 			
 			EquipmentImages = new Hashtable ();
-			EquipmentImages.Add ("Weapon", s_WeaponImageArmorSets);
+			EquipmentImages.Add ("Weapon", s_WeaponImageSets);
 			EquipmentImages.Add ("Armor", s_ArmorImageSets);
 			EquipmentImages.Add ("Accessory", s_ShieldImageSets);
 			EquipmentImages.Add ("Mount", s_MountImageSets);
