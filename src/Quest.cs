@@ -318,7 +318,7 @@ public class Quest
 					
 					// The names are lowercase; getHero capitalises them to find the keys stored in
 					// MainGame.
-					for (int i = 0; i < 9; i++) {
+					for (int i = 0; i < s_class_name.Length; i++) {
 						
 						string str_class = s_class_name[i];
 						maingamescript.getHero(str_class).FinishAQuest();

@@ -127,9 +127,9 @@ public class QuestBehavior : MonoBehaviour
             QuestTimerUpdateTime = 0;
 
             bool finalUnlocked = true;
-            // The 9 is the length of heroclasses. "final" is not in that array, so this loop never
-            // refreshes the final chain's progress.
-            for(int j = 0; j < 9; j++)
+            // "final" is not in heroclasses, so this loop never refreshes the final chain's
+            // progress.
+            for(int j = 0; j < heroclasses.Length; j++)
             {
                 string h = heroclasses[j];
 
@@ -344,7 +344,7 @@ public class QuestBehavior : MonoBehaviour
     /// </summary>
     public void ShowCompletedQuests()
     {
-        for(int j = 0; j < 9; j++)
+        for(int j = 0; j < heroclasses.Length; j++)
         {
             string h = heroclasses[j];
 
@@ -704,7 +704,7 @@ public class QuestBehavior : MonoBehaviour
             else
             {
                 // The final chain sends all nine heroes with the same quest.
-                for (int j = 0; j < 9; j++)
+                for (int j = 0; j < heroclasses.Length; j++)
                 {
                     string h = heroclasses[j];
                     maingamescript.getHero(h).sendOnAQuest(quest);
